@@ -1,5 +1,4 @@
 #!/bin/bash
-# Builds db_create and runs it as Ranking Manager does, against MariaDB on 127.0.0.1.
 service mariadb start >/dev/null
 B=src/solbeLio/solbeLio/db_create/db_create
 F='/usr/share\Sophtware\Ranking Manager\6\cache\db_create.txt'
